@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class OtherAnimalAI : MonoBehaviour {
 	
-	public UnityEngine.NavMeshAgent agent;
+	public UnityEngine.AI.NavMeshAgent agent;
 	public Animation Anim;
 	public AudioSource Audio;
 	public AudioClip DeathSound;

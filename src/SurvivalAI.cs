@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class SurvivalAI : MonoBehaviour {
 
-	public UnityEngine.NavMeshAgent agent;
+	public UnityEngine.AI.NavMeshAgent agent;
 	public Animation Anim;
 	public AudioSource Audio;
 	public AudioClip DeathSound, RunSound, IdleSound;
