@@ -198,6 +198,7 @@ namespace UnityEngine
         public void SetActive(bool value) { active = value; }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -239,7 +240,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            var copy = new GameObject(name) { tag = tag, active = active };
+            var copy = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, active = active };
             copy.transform.parent = parent;
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
@@ -715,10 +716,17 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
+        AudioClip current;
         public bool isPlaying { get; private set; }
         /// <summary>The clip that last started, by Play or PlayOneShot.</summary>
         public AudioClip lastPlayed { get; private set; }
+
+        /// <summary>Another clip stops the one playing.</summary>
+        public AudioClip clip
+        {
+            get { return current; }
+            set { if (value != current) isPlaying = false; current = value; }
+        }
 
         public void Play() { isPlaying = clip != null; if (clip != null) lastPlayed = clip; }
         public void Stop() { isPlaying = false; }
