@@ -150,7 +150,11 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	public void Permission(){
-		PanelSelect ("LevelSelectionPanel");
+		if (Forbidden) {
+			StartCoroutine ("Forbid");
+		} else {
+			PanelSelect ("LevelSelectionPanel");
+		}
 	}
 		
 	/**************************button sfx*****************************/
