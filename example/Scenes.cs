@@ -197,7 +197,7 @@ public static class Scenes
     /// <summary>The innocent animal that the hunters (AttackingAI) go for.</summary>
     static GameObject Bystander(GameObject group, object[] shared)
     {
-        var body = Body("Bystander", group, 60, 290, out var parts);
+        var body = Body("Bystander", group, 70, 290, out var parts);
         body.GetComponent<AudioSource>().clip = Clip("WalkSound");
         Wire(body.AddComponent<OtherAnimalAI>(), parts, shared);
         Wire(body.AddComponent<AudioManager>(), parts, shared);
@@ -207,7 +207,8 @@ public static class Scenes
     /// <summary>Huntable animal k: SurvivalAI, AttackingAI, AttackingAI1 and AttackingBeastAI in turn.</summary>
     static void Animal(int k, GameObject group, object[] shared, object[] hunted)
     {
-        var body = Body("Animal" + k, group, 55, k * 36, out var parts);
+        // AttackingAI1 waits nearer, within its 50 units of charging range once an animal dies.
+        var body = Body("Animal" + k, group, (k - 1) % 4 == 2 ? 40 : 55, k * 36, out var parts);
         MonoBehaviour ai;
         switch ((k - 1) % 4)
         {

@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public static string SceneName { get; private set; }
         public static int SceneIndex { get; private set; } = -1;
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
         public static string PlayerPrefsFile { get; set; } = "playerprefs.txt";
         /// <summary>Exceptions that scripts threw; the engine logs them and goes on, as the real one does.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
@@ -179,8 +179,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject { get { return this; } }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -441,7 +439,6 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
@@ -819,16 +816,9 @@ namespace UnityEngine.AI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get { return Engine.SceneName; } }
-        public int buildIndex { get { return Engine.SceneIndex; } }
-    }
-
     /// <summary>Loads replace the loaded scene at the end of the current frame; names match case-insensitively.</summary>
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene(); }
         public static void LoadScene(string sceneName) { Engine.RequestLoad(Engine.SceneIndexOf(sceneName)); }
         public static void LoadScene(int sceneBuildIndex) { Engine.RequestLoad(sceneBuildIndex); }
     }

@@ -22,6 +22,8 @@ public abstract class Play : IDisposable
         GameManager.NextButtonClicked = false;
         LevelSelection.Levelno = 0;
         MenuManager.Forbidden = false;
+        GameManager.Timer = 0;
+        Engine.SetAxis("Mouse Y", 0);
         Engine.Errors.Clear();
         UnityEngine.Random.InitState(7);
         Console.SetOut(Output);
@@ -32,6 +34,8 @@ public abstract class Play : IDisposable
     {
         foreach (var command in commands) Host.Command(command, Output);
     }
+
+    protected void StartLevel(int level) { Run("MenuManager SelectLevel " + level, "wait 0.1"); }
 
     protected static GameObject Object(string name) { return GameObject.Find(name); }
 
