@@ -43,7 +43,7 @@ public static class Host
                 foreach (var go in Engine.Objects.Where(o => o.transform.parent == null)) Show(go, "", output);
                 return;
             case "gizmos":
-                foreach (var script in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(Scripts).ToArray())
+                foreach (var script in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray())
                     script.GetType().GetMethod("OnDrawGizmos")?.Invoke(script, null);
                 return;
             case "wait" when words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
@@ -83,19 +83,12 @@ public static class Host
                 output.WriteLine(words[1] + " takes " + method.GetParameters()[0].ParameterType.Name + ", not " + words[2]);
                 return;
             }
-            try { method.Invoke(component, values); }
-            catch (TargetInvocationException e)
-            {
-                Engine.Errors.Add(e.InnerException);
-                Console.Error.WriteLine(e.InnerException);
-            }
+            Engine.Safely(() => method.Invoke(component, values));
             Engine.Frame();
             return;
         }
         output.WriteLine(words[0] + " has no method " + (words.Length > 1 ? words[1] : "") + (arguments == 1 ? " taking an argument" : ""));
     }
-
-    static IEnumerable<MonoBehaviour> Scripts(GameObject go) { return go.GetComponents<Component>().OfType<MonoBehaviour>(); }
 
     /// <summary>One line an object: its name and its components' state; children indented beneath.</summary>
     static void Show(GameObject go, string indent, TextWriter output)

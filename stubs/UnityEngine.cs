@@ -117,7 +117,8 @@ namespace UnityEngine
             scenes[index].Value();
         }
 
-        internal static void Safely(Action action)
+        /// <summary>Runs script code; an exception is logged and kept in Errors, and the game goes on.</summary>
+        public static void Safely(Action action)
         {
             try { action(); }
             catch (Exception e)
