@@ -239,7 +239,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            var copy = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, active = active };
+            var copy = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, active = parent == null || active };
             copy.transform.parent = parent;
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
