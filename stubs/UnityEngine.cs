@@ -327,12 +327,10 @@ namespace UnityEngine
             return m;
         }
 
-        internal object Call(string name)
+        internal void Call(string name)
         {
             var m = Method(GetType(), name);
-            object result = null;
-            if (m != null) Engine.Safely(() => result = m.Invoke(this, null));
-            return result;
+            if (m != null) Engine.Safely(() => m.Invoke(this, null));
         }
 
         /// <summary>Awake once, OnEnable on each activation, Start once, then Update.</summary>
@@ -408,11 +406,7 @@ namespace UnityEngine
             set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-        }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
