@@ -56,38 +56,74 @@ public static class Host
             case "axis" when words.Length > 2 && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value):
                 Engine.SetAxis(string.Join(" ", words, 1, words.Length - 2), value);
                 return;
-            case "wait": case "key": case "axis":
-                output.WriteLine("Usage: wait <seconds> | key <KeyCode> | axis <name words> <value>");
+            case "set" when words.Length == 4:
+                Set(words[1], words[2], words[3], output);
+                return;
+            case "wait": case "key": case "axis": case "set":
+                output.WriteLine("Usage: wait <seconds> | key <KeyCode> | axis <name words> <value> | set <object> <field> <value>");
                 return;
         }
         if (words.Length > 3) { output.WriteLine("Usage: <object> <method> [argument]"); return; }
-        var target = GameObject.Find(words[0]);
-        if (target == null)
-        {
-            output.WriteLine(words[0] + " is not an active object");
-            return;
-        }
+        var target = Target(words[0], output);
+        if (target == null) return;
         int arguments = words.Length - 2;
         foreach (var component in target.GetComponents<Component>())
         {
             var method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(m => m.Name == words.ElementAtOrDefault(1) && m.GetParameters().Length == arguments);
             if (method == null) continue;
-            object[] values = null;
-            try
-            {
-                if (arguments == 1) values = new[] { Convert.ChangeType(words[2], method.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
-            }
-            catch (FormatException)
-            {
-                output.WriteLine(words[1] + " takes " + method.GetParameters()[0].ParameterType.Name + ", not " + words[2]);
-                return;
-            }
+            object argument = null;
+            if (arguments == 1 && !TryConvert(words[2], method.GetParameters()[0].ParameterType, words[1], output, out argument)) return;
+            var values = arguments == 1 ? new[] { argument } : null;
             Engine.Safely(() => method.Invoke(component, values));
             Engine.Frame();
             return;
         }
         output.WriteLine(words[0] + " has no method " + (words.Length > 1 ? words[1] : "") + (arguments == 1 ? " taking an argument" : ""));
+    }
+
+    /// <summary>
+    /// What the engine's animations and the weapon write into a script: sets the public field on the
+    /// first component of the active object that has it, then runs one frame.
+    /// </summary>
+    static void Set(string name, string field, string word, TextWriter output)
+    {
+        var target = Target(name, output);
+        if (target == null) return;
+        foreach (var component in target.GetComponents<Component>())
+        {
+            var info = component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public);
+            if (info == null) continue;
+            if (!TryConvert(word, info.FieldType, field, output, out object value)) return;
+            info.SetValue(component, value);
+            Engine.Frame();
+            return;
+        }
+        output.WriteLine(name + " has no field " + field);
+    }
+
+    /// <summary>The active object of that name, or null after a line saying there is none.</summary>
+    static GameObject Target(string name, TextWriter output)
+    {
+        var target = GameObject.Find(name);
+        if (target == null) output.WriteLine(name + " is not an active object");
+        return target;
+    }
+
+    /// <summary>The typed word as the given type, or false after a line saying it isn't one.</summary>
+    static bool TryConvert(string word, Type type, string name, TextWriter output, out object value)
+    {
+        value = null;
+        try
+        {
+            value = Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+            return true;
+        }
+        catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+        {
+            output.WriteLine(name + " takes " + type.Name + ", not " + word);
+            return false;
+        }
     }
 
     /// <summary>One line an object: its name and its components' state; children indented beneath.</summary>

@@ -79,11 +79,9 @@ public class AnimalTests : Play
     {
         StartLevel(2);
         var beast = Find<AttackingBeastAI>("Animal4");
-        beast.HitBody = 4;
-        Run("wait 0.1");
+        Run("set Animal4 HitBody 4", "wait 0.1");
         Assert.True(beast.enabled);
-        beast.HitBody = 5;
-        Run("wait 0.04");
+        Run("set Animal4 HitBody 5");
         Assert.False(beast.enabled);
         Assert.True(beast.AnimalCam.enabled);
         Assert.Equal(1, GameManager.BodyShots);
@@ -135,15 +133,11 @@ public class AnimalTests : Play
         StartLevel(1);
         var sounds = Find<AudioManager>("Bystander");
         Assert.True(sounds.Audio.isPlaying);
-        sounds.Walk = true;
-        sounds.Run = true;
-        Run("Bystander AnimalSounds");
+        Run("set Bystander Walk True", "set Bystander Run True", "Bystander AnimalSounds");
         Assert.Equal("RunSound", sounds.Audio.clip.name);
-        sounds.Attack = true;
-        Run("Bystander AnimalSounds");
+        Run("set Bystander Attack True", "Bystander AnimalSounds");
         Assert.Equal("AttackSound", sounds.Audio.clip.name);
-        sounds.Attack = sounds.Run = false;
-        Run("Bystander AnimalSounds");
+        Run("set Bystander Attack False", "set Bystander Run False", "Bystander AnimalSounds");
         Assert.Equal("WalkSound", sounds.Audio.clip.name);
     }
 }
