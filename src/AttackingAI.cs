@@ -178,7 +178,7 @@ public class AttackingAI : MonoBehaviour {
     }
     /// <summary>
     /// Called every frame while in range: sound and animation restart only when idle, but player
-    /// damage of 0.4 is applied each frame.
+    /// damage of 12 a second is applied each frame.
     /// </summary>
     public void Attack()
     {
@@ -206,7 +206,7 @@ public class AttackingAI : MonoBehaviour {
         }
 
             if (_GameManager.HealthSlider.value > 0f)
-            _GameManager._FPSPlayer.ApplyDamage(0.4f);
+            _GameManager._FPSPlayer.ApplyDamage(12f * Time.deltaTime);
     }
 
     /// <summary>

@@ -126,7 +126,7 @@ public class AttackingAI1: MonoBehaviour {
 
     }
     /// <summary>
-    /// Runs every frame within 5 units, so the 0.4 damage repeats per frame until health reaches 0.
+    /// Runs every frame within 5 units, so the damage of 12 a second goes on until health reaches 0.
     /// </summary>
     public void Attack()
     {
@@ -138,7 +138,7 @@ public class AttackingAI1: MonoBehaviour {
         transform.LookAt(MainCam.transform.position);
 
         if (_GameManager.HealthSlider.value > 0f)
-            _GameManager._FPSPlayer.ApplyDamage(0.4f);
+            _GameManager._FPSPlayer.ApplyDamage(12f * Time.deltaTime);
     }
 
     public void BodyDeath()

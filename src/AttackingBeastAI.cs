@@ -166,7 +166,7 @@ public class AttackingBeastAI : MonoBehaviour {
         transform.LookAt(MainCam.transform.position);
 
         if (_GameManager.HealthSlider.value > 0f)
-            _GameManager._FPSPlayer.ApplyDamage(0.4f);
+            _GameManager._FPSPlayer.ApplyDamage(12f * Time.deltaTime);
     }
 
     public void BodyDeath()

@@ -71,13 +71,12 @@ public class CameraMove : MonoBehaviour
         m_orbitY = Mathf.Clamp(m_orbitY, orbitSettings.minVerticalAngle, orbitSettings.maxVerticalAngle);
         orbitSettings.distance = Mathf.Clamp(orbitSettings.distance, orbitSettings.minDistance, orbitSettings.maxDistance);
 
-        // With the default damping of 4, t clamps to 1, so the distance snaps immediately rather
-        // than easing.
-        m_orbitDistance = Mathf.Lerp(m_orbitDistance, orbitSettings.distance, orbitSettings.distanceDamping);
+        // The damping is a rate per second, so with the default of 4 the distance eases toward
+        // its target rather than snapping.
+        m_orbitDistance = Mathf.Lerp(m_orbitDistance, orbitSettings.distance, orbitSettings.distanceDamping * Time.deltaTime);
 
-        // orbitDamping*2 is 8 by default, also clamped to 1, so rotation snaps to the input angles
-        // each frame.
-        m_transform.rotation = Quaternion.Slerp(m_transform.rotation, Quaternion.Euler(m_orbitY, m_orbitX, 0), orbitSettings.orbitDamping*2);
+        // orbitDamping*2 is 8 a second by default, so rotation eases toward the input angles.
+        m_transform.rotation = Quaternion.Slerp(m_transform.rotation, Quaternion.Euler(m_orbitY, m_orbitX, 0), orbitSettings.orbitDamping*2 * Time.deltaTime);
         // Offset of 0.25 up and distance back, rotated by the orbit, places the camera behind the
         // target.
         m_transform.position = target.position + m_transform.rotation * new Vector3(0f, 0.25f, -m_orbitDistance);

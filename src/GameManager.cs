@@ -93,9 +93,9 @@ public class GameManager : MonoBehaviour {
 
 		AnimalKilled = 0;
 		PlayerDeath = false;
-		// The upper bound of Random.Range with ints is exclusive, so with N points the last one is
-		// never picked here; for levels 1 to 10 the switch below overwrites this position anyway.
-		int RandomPoint = UnityEngine.Random.Range (0, PlayerSpawnpoint.Length-1);
+		// The upper bound of Random.Range with ints is exclusive, so any of the N points can be
+		// picked here; for levels 1 to 10 the switch below overwrites this position anyway.
+		int RandomPoint = UnityEngine.Random.Range (0, PlayerSpawnpoint.Length);
 		Player.transform.position = PlayerSpawnpoint [RandomPoint].transform.position;
 		Player.transform.rotation = PlayerSpawnpoint [RandomPoint].transform.rotation;
 		if (GoogleAnalytics.instance) {
@@ -180,6 +180,9 @@ public class GameManager : MonoBehaviour {
 		}
 }
 
+	// Set when the Complete or GameOver coroutine starts, so only one of them starts, and once.
+	bool LevelEnding;
+
 void Update () {
 		if (GamePanel.activeSelf) {
 			ScoreDisplay ();
@@ -191,13 +194,15 @@ void Update () {
 
 			// Completion needs the kill count to equal TotalAnimal exactly while time remains; a
 			// kill count that skips past TotalAnimal never completes.
-			if (AnimalKilled == TotalAnimal && Timer > 0) {
-				// This runs every frame while GamePanel is active, so one coroutine starts per
-				// frame until the one-second wait ends and the panel switches.
+			if (!LevelEnding && AnimalKilled == TotalAnimal && Timer > 0) {
+				// This runs every frame while GamePanel is active, so LevelEnding keeps the
+				// coroutine from starting again until the one-second wait ends and the panel switches.
+				LevelEnding = true;
 				StartCoroutine ("Complete");
 
-			} else if (Timer < 0 || HealthSlider.value < 2) {
+			} else if (!LevelEnding && (Timer < 0 || HealthSlider.value < 2)) {
 				Debug.Log ("Place before Coroutine gameOver");
+				LevelEnding = true;
 				StartCoroutine ("GameOver");
 			
 			}
@@ -219,10 +224,10 @@ void Update () {
 	{
 		// Timer is static, so its value carries over until Start sets it again for the level.
 		Timer -= Time.deltaTime;
-		// Example: Timer 75.6 gives minutes 1 and seconds round(15.6) = 16, shown as "1 : 16";
-		// seconds are not zero-padded and can show 60 just before a minute boundary.
+		// Example: Timer 75.6 gives minutes 1 and seconds floor(15.6) = 15, shown as "1 : 15";
+		// seconds are not zero-padded.
 		float minutes = Mathf.Floor(Timer / 60f);
-		float seconds = Mathf.RoundToInt(Timer % 60f);
+		float seconds = Mathf.Floor(Timer % 60f);
 	
 		Timertext.text = minutes + " : " + seconds;
 	}
@@ -609,7 +614,6 @@ void Update () {
 		Debug.Log ("GAmeOver Calling");
         // WaitForSeconds uses scaled time, so this wait does not finish while the time scale is 0.
         yield return new WaitForSeconds(1f);
-		Audio.PlayOneShot(GameOverSound, 0.7f);
         Time.timeScale = 0f;
         GamePanelSelect("GameOverPanel");
     }
@@ -617,9 +621,9 @@ void Update () {
     IEnumerator Complete()
 	{
         yield return new WaitForSeconds(1f);
-       // The animal is set to "Zebra" before the panel switch, so OnLevelComplete always writes
-       // the Zebra unlock flags.
-       PlayerPrefs.SetString("Animal", "Zebra");
+       // With no animal saved, "Zebra" is stored before the panel switch, so OnLevelComplete
+       // writes the Zebra unlock flags; a saved animal keeps its own.
+       PlayerPrefs.SetString("Animal", PlayerPrefs.GetString("Animal", "Zebra"));
 		GamePanelSelect ("CompletePanel");
 	}
 

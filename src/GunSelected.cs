@@ -14,16 +14,15 @@ public class GunSelected : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame; the name and the index "G" are alternatives, checked in order, so a
-		// "G" of 0, the default when the key is absent, selects the M1911 slot whatever "GUN"
-		// holds.
-		if (PlayerPrefs.GetString ("GUN") == "M1911" || PlayerPrefs.GetInt ("G") == 0) {
-			// Weapon slots start at 2: "G" index k maps to weaponOrder[k+2], so the array needs at
-			// least 9 entries.
+		// Runs every frame; the name and the index "G" are alternatives, checked in order. The
+		// menu saves the short gun as "G" 0, also the default when the key is absent.
+		if (PlayerPrefs.GetString ("GUN") == "M1911") {
+			// Weapon slots start at 2: "G" index k maps to weaponOrder[k+2], but the short gun's
+			// 0 maps to weaponOrder[3], so the array needs at least 9 entries.
 			_PlayerWeapon.firstWeapon=2;
 			_PlayerWeapon.weaponOrder [2].gameObject.SetActive (true);
 			_PlayerWeapon.weaponOrder [2].GetComponent<WeaponBehavior> ().haveWeapon = true;
-		} else if (PlayerPrefs.GetString ("GUN") == "SHORTGUN" ||PlayerPrefs.GetInt ("G") == 1) {
+		} else if (PlayerPrefs.GetString ("GUN") == "SHORTGUN" ||PlayerPrefs.GetInt ("G") == 0) {
 			_PlayerWeapon.firstWeapon=3;
 			_PlayerWeapon.weaponOrder [3].gameObject.SetActive (true);
 			_PlayerWeapon.weaponOrder [3].GetComponent<WeaponBehavior> ().haveWeapon = true;

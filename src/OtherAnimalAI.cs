@@ -20,10 +20,9 @@ public class OtherAnimalAI : MonoBehaviour {
 	GameManager _GameManager;
 
 	/// <summary>
-	/// This is static, so all instances share it. One BodyDeath halts the wandering of every
-	/// OtherAnimalAI, and any Start sets it back to false for all of them.
+	/// Set by BodyDeath; it halts the wandering of this animal alone.
 	/// </summary>
-	public static bool Death;
+	public bool Death;
 	void Start () {
 		Death = false;
 		MainCam = GameObject.FindWithTag("MainCamera");

@@ -6,6 +6,15 @@ public class AnimalTests : Play
 {
     static Vector3 Position(string name) { return Object(name).transform.position; }
 
+    // Bites hurt by game time, so a paused game takes none.
+    void PausingStopsTheBites()
+    {
+        float hitPoints = Find<FPSPlayer>("Player").hitPoints;
+        Run("GameManager GamePanelSelect PausePanel", "wait 1");
+        Assert.Equal(hitPoints, Find<FPSPlayer>("Player").hitPoints);
+        Run("GameManager Resume");
+    }
+
     [Fact]
     public void TheHuntedAnimalWalksToAWaypointAndRunsOnceOneDies()
     {
@@ -39,8 +48,9 @@ public class AnimalTests : Play
     public void TheHunterKillsTheBystanderAndHurtsThePlayer()
     {
         StartLevel(1);
-        for (int i = 0; i < 300 && !OtherAnimalAI.Death; i++) Run("wait 0.1");
-        Assert.True(OtherAnimalAI.Death);
+        var bystander = Find<OtherAnimalAI>("Bystander");
+        for (int i = 0; i < 300 && !bystander.Death; i++) Run("wait 0.1");
+        Assert.True(bystander.Death);
         Assert.Equal("Attack", Find<Animation>("Animal2").playing);
         Assert.Equal("Death", Find<Animation>("Bystander").playing);
         Assert.False(Find<OtherAnimalAI>("Bystander").enabled);
@@ -65,6 +75,7 @@ public class AnimalTests : Play
         Run("wait 7");
         Assert.Equal("Attack", Find<Animation>("Animal3").playing);
         Assert.True(Find<FPSPlayer>("Player").hitPoints < 100);
+        PausingStopsTheBites();
 
         Run("Animal3 HedDeath");
         Assert.True(Shown("ScoreAnim"));
@@ -79,13 +90,16 @@ public class AnimalTests : Play
     {
         StartLevel(2);
         var beast = Find<AttackingBeastAI>("Animal4");
+        Run("Animal2 HedDeath", "Animal3 HedDeath", "wait 8");
+        Assert.Equal("Attack", Find<Animation>("Animal4").playing);
+        PausingStopsTheBites();
         Run("set Animal4 HitBody 4", "wait 0.1");
         Assert.True(beast.enabled);
         Run("set Animal4 HitBody 5");
         Assert.False(beast.enabled);
         Assert.True(beast.AnimalCam.enabled);
         Assert.Equal(1, GameManager.BodyShots);
-        Assert.Equal(20, Find<GameManager>("GameManager").Score);
+        Assert.Equal(40 + 20 + 20, Find<GameManager>("GameManager").Score);
         Run("wait 4.1");
         Assert.False(beast.AnimalCam.enabled);
         Assert.True(Shown("Animal4"));

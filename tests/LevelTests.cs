@@ -41,7 +41,7 @@ public class LevelTests : Play
     {
         StartLevel(1);
         Run("wait 2");
-        Assert.Equal("1 : 8", Text("Timer"));
+        Assert.Equal("1 : 7", Text("Timer"));
         Assert.Equal("0 / 3", Text("Kills"));
         Run("Animal1 BodyDeath");
         Assert.Equal("10", Text("Score"));
@@ -71,6 +71,12 @@ public class LevelTests : Play
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal("Zebra", PlayerPrefs.GetString("Animal"));
         Assert.Equal(1, PlayerPrefs.GetInt("ZL2"));
+
+        PlayerPrefs.SetString("Animal", "Boar");
+        Run("GameManager Restart", "wait 0.1");
+        KillAll(3);
+        Assert.Equal("Boar", PlayerPrefs.GetString("Animal"));
+        Assert.Equal(1, PlayerPrefs.GetInt("BORL2"));
     }
 
     [Fact]
@@ -186,13 +192,14 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void IndexZeroEquipsTheM1911AndTheSavedNameComesBeforeTheIndex()
+    public void IndexZeroEquipsTheShortGunAndTheSavedNameComesBeforeTheIndex()
     {
         StartLevel(1);
         var weapons = Find<PlayerWeapons>("Player");
         Assert.Equal("SHORTGUN", PlayerPrefs.GetString("GUN"));
-        Assert.Equal(2, weapons.firstWeapon);
-        Assert.False(weapons.weaponOrder[3].activeSelf);
+        Assert.Equal(3, weapons.firstWeapon);
+        Assert.True(weapons.weaponOrder[3].activeSelf);
+        Assert.False(weapons.weaponOrder[2].activeSelf);
 
         PlayerPrefs.SetString("GUN", "MP5");
         PlayerPrefs.SetInt("G", 5);

@@ -28,7 +28,7 @@ public class MenuTests : Play
         var angles = Object("MovingCam").transform.eulerAngles;
         Assert.Equal(20f, angles.x, 2);
         Assert.Equal(30f, angles.y, 2);
-        Run("axis Mouse Y -100", "wait 0.1");
+        Run("axis Mouse Y -100", "wait 2");
         Assert.Equal(80f, Object("MovingCam").transform.eulerAngles.x, 2);
     }
 
