@@ -214,7 +214,7 @@ public class MenuManager : MonoBehaviour {
 	}
 	IEnumerator Forbid(){
 
-		WarningText.text = "YOU CAN'T HUNT " + PlayerPrefs.GetString ("Animal") + " BY " +PlayerPrefs.GetString("GUN").ToString();
+		WarningText.text = "YOU CAN'T HUNT " + PlayerPrefs.GetString ("Animal") + " BY " +PlayerPrefs.GetString("GUN");
 		WarningText.enabled = true;
 		// WaitForSeconds uses scaled time, so with Time.timeScale at 0 the warning stays visible.
 		yield return new WaitForSeconds (2f);
