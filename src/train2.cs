@@ -20,17 +20,17 @@ public class train2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		 // When car is true the object heads to startps, otherwise to endps, at 1 unit per second.
+		 // When car is true the object heads to startps, otherwise to endps, at speed units per second.
 		 // The flag flips within 2 units of either end.
 		 if(car==true)
 		{
-			transform.position = Vector3.MoveTowards(transform.position, startps.transform.position, 1 * Time.deltaTime);
+			transform.position = Vector3.MoveTowards(transform.position, startps.transform.position, speed * Time.deltaTime);
 			// Turns one degree per frame, so the turn rate depends on frame rate.
 			transform.Rotate (0f, +1f, 0f);
 		}
 		else if(car==false)
 		{
-			transform.position = Vector3.MoveTowards(transform.position, endps.transform.position, 1 * Time.deltaTime);
+			transform.position = Vector3.MoveTowards(transform.position, endps.transform.position, speed * Time.deltaTime);
 			transform.Rotate (0f, -1f, 0f);
 		}
 		if(Vector3.Distance(endps.transform.position, transform.position) < 2)
