@@ -53,7 +53,7 @@ public class AnimalTests : Play
         Assert.True(bystander.Death);
         Assert.Equal("Attack", Find<Animation>("Animal2").playing);
         Assert.Equal("Death", Find<Animation>("Bystander").playing);
-        Assert.False(Find<OtherAnimalAI>("Bystander").enabled);
+        Assert.False(bystander.enabled);
         Assert.Equal(Position("AttackHead"), Position("Bystander"));
         Assert.Equal("Ooop! YOU HAVE NOT KILLED THE SELECTED ANIMAL ", Find<TextMesh>("ShotText(Clone)").text);
         Assert.True(Find<FPSPlayer>("Player").hitPoints < 100);
